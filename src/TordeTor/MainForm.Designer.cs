@@ -109,6 +109,7 @@ namespace TordeTor
             // 
             // StereoWindowLabel
             // 
+            StereoWindowLabel.AutoSize = false;
             StereoWindowLabel.Name = "StereoWindowLabel";
             StereoWindowLabel.Size = new System.Drawing.Size(77, 22);
             StereoWindowLabel.Text = "StereoWindow";
@@ -116,6 +117,7 @@ namespace TordeTor
             // 
             // GammaLabel
             // 
+            GammaLabel.AutoSize = false;
             GammaLabel.Name = "GammaLabel";
             GammaLabel.Size = new System.Drawing.Size(42, 22);
             GammaLabel.Text = "Gamma";
@@ -143,6 +145,7 @@ namespace TordeTor
             // 
             // DynamicWindowLabel
             // 
+            this.DynamicWindowLabel.AutoSize = false;
             this.DynamicWindowLabel.Name = "DynamicWindowLabel";
             this.DynamicWindowLabel.Size = new System.Drawing.Size(85, 22);
             this.DynamicWindowLabel.Text = "DynamicWindow";
