@@ -65,6 +65,8 @@ namespace TordeTor.Tests
                 Assert.IsFalse(Ui.Field<ToolStrip>(form, "toolStripControl").Enabled);
                 Assert.IsFalse(Ui.Field<ToolStrip>(form, "toolStripTop").Enabled);
                 Assert.IsFalse(Ui.Field<ToolStrip>(form, "toolStripPosition").Enabled);
+                // The playback strip shows below the position bar, not hidden under it.
+                Assert.Greater(Ui.Field<ToolStrip>(form, "toolStripControl").Top, Ui.Field<ToolStrip>(form, "toolStripPosition").Top);
                 Assert.IsNotNull(Ui.Field<ToolStripContainer>(form, "toolStripContainer1").ContentPanel.BackgroundImage);
                 Assert.AreEqual("VLC", Ui.Field<ToolStripMenuItem>(form, "videoEngineToolStripMenuItem").DropDownItems[0].Text);
                 Assert.AreEqual("GPL-Mpeg2", Ui.Field<ToolStripMenuItem>(form, "dVDEngineToolStripMenuItem").DropDownItems[0].Text);

@@ -471,7 +471,7 @@ namespace TordeTor
             this.toolStripPosition.Padding = new System.Windows.Forms.Padding(5, 0, 1, 0);
             this.toolStripPosition.Size = new System.Drawing.Size(961, 25);
             this.toolStripPosition.Stretch = true;
-            this.toolStripPosition.TabIndex = 2;
+            this.toolStripPosition.TabIndex = 0;
             // 
             // toolStripControl
             // 
