@@ -10,8 +10,6 @@ namespace TordeTor.Tests
     [TestFixture]
     public class PlayerTests : PlayerTest
     {
-        const int WM_KEYDOWN = 0x100;
-
         T Field<T>(string name)
         {
             return Ui.Field<T>(Form, name);
@@ -29,8 +27,7 @@ namespace TordeTor.Tests
 
         void Key(Keys key)
         {
-            Message m = Message.Create(Form.Handle, WM_KEYDOWN, (IntPtr)key, IntPtr.Zero);
-            Application.FilterMessage(ref m);
+            Ui.Key(Form, key);
         }
 
         int Count(string text, string pattern)

@@ -9,8 +9,6 @@ namespace TordeTor.Tests
     [TestFixture]
     public class ProgramTests : CleanTest
     {
-        const int WM_KEYDOWN = 0x100;
-
         /// <summary>
         /// Runs Program.Main and hands its main window to the check once it is up. A loop that has
         /// not ended ten seconds later is ended here, and the test fails.
@@ -75,8 +73,7 @@ namespace TordeTor.Tests
                 Assert.AreEqual("stored key", player.RegistrationKey);
 
                 // Program registers the window as a message filter, so its keys reach it.
-                Message x = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)Keys.X, IntPtr.Zero);
-                Application.FilterMessage(ref x);
+                Ui.Key(form, Keys.X);
                 Assert.IsFalse(player.LeftLineFirst);
                 form.Close();
             });

@@ -106,6 +106,16 @@ namespace TordeTor.Tests
             Field<ToolStripItem>(owner, item).PerformClick();
         }
 
+        /// <summary>
+        /// Hands a key press to the message filters registered with the application.
+        /// </summary>
+        public static void Key(Form form, Keys key)
+        {
+            const int WM_KEYDOWN = 0x100;
+            Message m = Message.Create(form.Handle, WM_KEYDOWN, (IntPtr)key, IntPtr.Zero);
+            Application.FilterMessage(ref m);
+        }
+
         public static void Pump(int milliseconds)
         {
             WaitFor(() => false, milliseconds);
