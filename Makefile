@@ -1,6 +1,6 @@
 # Builds the player, its stand-ins and its tests into one output folder, bin/, with Debian's Mono
-# (xbuild) and gcc. The player looks for its engines in its working folder and runs ffmpeg.exe from
-# beside itself, so both are placed in bin/ and the player and the tests run there.
+# (xbuild) and gcc. The player looks for its engines and ffmpeg.exe beside itself, so both are placed
+# in bin/ and the player and the tests run there.
 BIN = bin
 XBUILD = xbuild /nologo /verbosity:quiet /p:Configuration=Release
 CC = gcc

@@ -309,24 +309,26 @@ namespace TordeTor.Tests
         [Test]
         public void TheEngineMenusShowWithTwoEnginesAndKeepTheChoice()
         {
+            // Started in another folder, as through a file association: the engines are still
+            // those beside the program.
             string bin = Environment.CurrentDirectory;
-            string folder = Path.Combine(Movies.Folder, "engines");
-            Directory.CreateDirectory(folder);
-            File.Copy("engine_VLC.dll", Path.Combine(folder, "engine_VLC.dll"), true);
-            File.Copy("engine_VLC.dll", Path.Combine(folder, "engine_Other.dll"), true);
-            File.Copy("engine_GPL-Mpeg2.dll", Path.Combine(folder, "engine_GPL-Mpeg2.dll"), true);
-            Environment.CurrentDirectory = folder;
-            MainForm first = new MainForm();
+            File.Copy("engine_VLC.dll", "engine_Other.dll", true);
+            Directory.CreateDirectory(Movies.Folder);
+            CloseWindow();
+            Environment.CurrentDirectory = Movies.Folder;
             MainForm second = null;
             try
             {
-                ToolStripMenuItem video = Ui.Field<ToolStripMenuItem>(first, "videoEngineToolStripMenuItem");
+                OpenWindow();
+                ToolStripMenuItem video = Field<ToolStripMenuItem>("videoEngineToolStripMenuItem");
                 Assert.IsTrue(video.Available);
-                Assert.IsFalse(Ui.Field<ToolStripMenuItem>(first, "dVDEngineToolStripMenuItem").Available);
+                Assert.IsFalse(Field<ToolStripMenuItem>("dVDEngineToolStripMenuItem").Available);
                 ToolStripItem other = video.DropDownItems[0].Text == "Other" ? video.DropDownItems[0] : video.DropDownItems[1];
                 other.PerformClick();
-                Assert.AreEqual("Other", PlayerOf(first).FileEngine);
+                Assert.AreEqual("Other", Player.FileEngine);
                 Assert.AreEqual("Other", Settings["PreferredVideoEngine"]);
+                OpenMovie(Movies.Chapters);
+                Assert.IsTrue(Player.HasMovie);
 
                 second = new MainForm();
                 Assert.AreEqual("Other", PlayerOf(second).FileEngine);
@@ -335,7 +337,7 @@ namespace TordeTor.Tests
             finally
             {
                 Environment.CurrentDirectory = bin;
-                first.Dispose();
+                File.Delete("engine_Other.dll");
                 if (second != null)
                 {
                     second.Dispose();

@@ -14,7 +14,7 @@ using System.Windows.Forms;
 namespace TordeTor.Tests
 {
     /// <summary>
-    /// The tests work in the output folder, as the player does: its engines are found there. HOME
+    /// The tests work in the output folder, where the player and its engines are. HOME
     /// is new, so its application data folder, which the player expects, is made here.
     /// </summary>
     [SetUpFixture]

@@ -1,5 +1,6 @@
 using ccKeyGenLogic;
 using System;
+using System.IO;
 using System.Net.NetworkInformation;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -320,7 +321,7 @@ namespace TordeTor
         private void OpenMovie(string engineName, string path, bool dvd)
         {
             CloseMovie();
-            PlayerEngine engine = new PlayerEngine("engine_" + engineName + ".dll", Handle, m_border);
+            PlayerEngine engine = new PlayerEngine(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "engine_" + engineName + ".dll"), Handle, m_border);
             byte[] name = Encoding.Default.GetBytes(path + "\0");
             engine.SetTransformFilter(ColorCode3DFilter.GetTransformFilter());
             if (!(dvd ? engine.OpenDVD(name) : engine.OpenFile(name)))

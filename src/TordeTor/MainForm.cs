@@ -193,9 +193,8 @@ namespace TordeTor
         private string[] LoadListOfDVDEngines()
         {
             List<string> engines = new List<string>();
-            // The search is relative to the current working directory, not the executable's
-            // folder. ffmpeg, by contrast, is looked up beside the executable.
-            string[] ffsDLLPaths = Directory.GetFiles(".", "engine_*.dll", SearchOption.TopDirectoryOnly);
+            // The engines, like ffmpeg, are looked up beside the executable.
+            string[] ffsDLLPaths = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath), "engine_*.dll", SearchOption.TopDirectoryOnly);
             foreach (string path in ffsDLLPaths)
             {
                 // A zero handle means the DLL failed to load; that file is skipped quietly.
@@ -231,7 +230,7 @@ namespace TordeTor
         private string[] LoadListOfVideoEngines()
         {
             List<string> engines = new List<string>();
-            string[] ffsDLLPaths = Directory.GetFiles(".", "engine_*.dll", SearchOption.TopDirectoryOnly);
+            string[] ffsDLLPaths = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath), "engine_*.dll", SearchOption.TopDirectoryOnly);
             foreach (string path in ffsDLLPaths)
             {
                 int hFFSEngine = Win32API.LoadLibrary(path);
@@ -258,10 +257,10 @@ namespace TordeTor
 
         private string GetEngineNameFromFilename(string filename)
         {
-            // Takes the text after the first underscore and drops the extension. For example,
-            // ".\engine_VLC.dll" gives "VLC.dll", then "VLC". With a second underscore, as in
-            // "engine_a_b.dll", only "a" is kept.
-            return Path.GetFileNameWithoutExtension(filename.Split(new char[] { '_' })[1]);
+            // Takes the text after the first underscore of the file name and drops the extension.
+            // For example, "engine_VLC.dll" gives "VLC.dll", then "VLC". With a second underscore,
+            // as in "engine_a_b.dll", only "a" is kept.
+            return Path.GetFileNameWithoutExtension(Path.GetFileName(filename).Split(new char[] { '_' })[1]);
         }
 
         /// <summary>
