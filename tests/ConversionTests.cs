@@ -56,6 +56,15 @@ namespace TordeTor.Tests
         }
 
         [Test]
+        public void ATwoStreamAviWithoutSoundIsConvertedToo()
+        {
+            string avi = Movies.Make("silent.avi", "-f lavfi -i testsrc=size=160x120:rate=10 -f lavfi -i testsrc2=size=160x120:rate=10 "
+                + "-t 2 -map 0 -map 1 -c:v mpeg4");
+            OpenMovie(avi, Ui.Press("Yes"), Ui.Press("Yes"), Ui.Wait);
+            Assert.AreEqual("240", VideoHeights(Path.Combine(Path.Combine(AppData, "Converted Videos"), "CCSSVF_silent.mp4")));
+        }
+
+        [Test]
         public void CancelledConversionLeavesNoTemporaryFolderAndOpensNothing()
         {
             string avi = TwoStreamAvi("long.avi", 120);

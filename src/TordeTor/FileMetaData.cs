@@ -36,7 +36,7 @@ namespace TordeTor
                                  "Stream #0.([0-9]): Audio:",	//1
 				                 "Stream #0.[0-9]: Video: ([A-Za-z0-9]{1,})," , //2
                                  "Stream #0.[0-9]: Video: [A-Za-z0-9]{1,}, ([A-Za-z0-9]{1,})," , //3
-                                 "Stream #0.[0-9]: Video: [A-Za-z0-9]{1,}, [A-Za-z0-9]{1,}, ([0-9]{1,}[xX][0-9]{1,}, )" , //4
+                                 "Stream #0.[0-9]: Video: [A-Za-z0-9]{1,}, [A-Za-z0-9]{1,}, ([0-9]{1,}[xX][0-9]{1,}), " , //4
                                  "Stream #0.[0-9]: Video: [A-Za-z0-9]{1,}, [A-Za-z0-9]{1,}, [0-9]{1,}[xX][0-9]{1,}, ([0-9]{1,}) tbr" , //5
                                  "Stream #0.[0-9]: Audio: [A-Za-z0-9_]{1,}, ([0-9]{1,}) Hz" , //6
                                  "Stream #0.[0-9]: Audio: [A-Za-z0-9_]{1,}, [0-9]{1,} Hz, ([0-9]) channels," ,//7
@@ -61,7 +61,7 @@ namespace TordeTor
 				FileMetaData.Video.Input.codec[i] = m.Groups[1].ToString();
 				i++;
 			}
-            FileMetaData.Video.Output.codec = FileMetaData.Video.Input.codec[0];
+            FileMetaData.Video.Output.codec = numVideoStreams > 0 ? FileMetaData.Video.Input.codec[0] : null;
 
 			matches = Regex.Matches(Metadata_in_str, pattern[3]);
             FileMetaData.Video.Input.pixelFormat = new string[numVideoStreams];
@@ -80,7 +80,7 @@ namespace TordeTor
 				FileMetaData.Video.Input.resolution[i] = m.Groups[1].ToString();
 				i++;
 			}
-            FileMetaData.Video.Output.resolution = FileMetaData.Video.Input.resolution[0];
+            FileMetaData.Video.Output.resolution = numVideoStreams > 0 ? FileMetaData.Video.Input.resolution[0] : null;
 
 			matches = Regex.Matches(Metadata_in_str, pattern[5]);	
             FileMetaData.Video.Input.frameRate = new string[numVideoStreams];
@@ -90,7 +90,7 @@ namespace TordeTor
 				FileMetaData.Video.Input.frameRate[i] = m.Groups[1].ToString();
 				i++;
 			}
-            FileMetaData.Video.Output.frameRate = FileMetaData.Video.Input.frameRate[0];
+            FileMetaData.Video.Output.frameRate = numVideoStreams > 0 ? FileMetaData.Video.Input.frameRate[0] : null;
                        
             matches = Regex.Matches(Metadata_in_str, pattern[1]);
             numAudioStreams = matches.Count;
@@ -110,7 +110,7 @@ namespace TordeTor
                 FileMetaData.Audio.Input.sampleRate[i] = m.Groups[1].ToString();
 				i++;
 			}
-            FileMetaData.Audio.Output.sampleRate = FileMetaData.Audio.Input.sampleRate[0];
+            FileMetaData.Audio.Output.sampleRate = numAudioStreams > 0 ? FileMetaData.Audio.Input.sampleRate[0] : null;
 
             FileMetaData.Audio.Input.numAudioChannels = new string[numAudioStreams];
 			i = 0;
@@ -120,7 +120,7 @@ namespace TordeTor
                 FileMetaData.Audio.Input.numAudioChannels[i] = m.Groups[1].ToString();
                 i++;
             }
-			FileMetaData.Audio.Output.numAudioChannels = FileMetaData.Audio.Input.numAudioChannels[0];
+			FileMetaData.Audio.Output.numAudioChannels = numAudioStreams > 0 ? FileMetaData.Audio.Input.numAudioChannels[0] : null;
 
 			FileMetaData.Audio.Input.bitRate = new string[numAudioStreams];
 			matches = Regex.Matches(Metadata_in_str, pattern[8]);
@@ -130,7 +130,7 @@ namespace TordeTor
 				FileMetaData.Audio.Input.bitRate[i] = m.Groups[1].ToString();
 				i++;
 			}
-            FileMetaData.Audio.Output.bitRate = FileMetaData.Audio.Input.bitRate[0];
+            FileMetaData.Audio.Output.bitRate = numAudioStreams > 0 ? FileMetaData.Audio.Input.bitRate[0] : null;
         } // End Function GetData        
         
         internal class Video
