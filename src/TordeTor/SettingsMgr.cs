@@ -51,10 +51,11 @@ namespace TordeTor
             m_sl = new SettingsList();
             try
             {
-                TextReader textReader = new StreamReader(appData + "\\MovieSettings.xml");
-                XmlSerializer deserializer = new XmlSerializer(typeof(SettingsList));
-                m_sl = (SettingsList)deserializer.Deserialize(textReader);
-                textReader.Close();
+                using (TextReader textReader = new StreamReader(appData + "\\MovieSettings.xml"))
+                {
+                    XmlSerializer deserializer = new XmlSerializer(typeof(SettingsList));
+                    m_sl = (SettingsList)deserializer.Deserialize(textReader);
+                }
             }
 
             catch (Exception)
