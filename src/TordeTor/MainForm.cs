@@ -140,17 +140,16 @@ namespace TordeTor
                     videoEngineToolStripMenuItem.Visible = false;
                 }
 
-                // Used when no saved engine matched. Select only highlights the item; it does not
-                // tick it.
+                // Used when no saved engine matched: the first engine is ticked and used.
                 if (colorCodePlayerControl.DVDEngine == "" && dvdEngines.Length > 0)
                 {
                     colorCodePlayerControl.DVDEngine = dvdEngines[0];
-                    dVDEngineToolStripMenuItem.DropDownItems[0].Select();
+                    ((ToolStripMenuItem)dVDEngineToolStripMenuItem.DropDownItems[0]).Checked = true;
                 }
                 if (colorCodePlayerControl.FileEngine == "" && videoEngines.Length > 0)
                 {
                     colorCodePlayerControl.FileEngine = videoEngines[0];
-                    videoEngineToolStripMenuItem.DropDownItems[0].Select();
+                    ((ToolStripMenuItem)videoEngineToolStripMenuItem.DropDownItems[0]).Checked = true;
                 }
 
                 // Update our UI
@@ -597,6 +596,7 @@ namespace TordeTor
                                 colorCodePlayerControl.Play();
 
                                 bFound = false;
+                                break;
                             }
                         }
                     }
