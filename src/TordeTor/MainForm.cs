@@ -193,14 +193,14 @@ namespace TordeTor
         {
             List<string> engines = new List<string>();
             // The engines, like ffmpeg, are looked up beside the executable.
-            string[] ffsDLLPaths = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath), "engine_*.dll", SearchOption.TopDirectoryOnly);
-            foreach (string path in ffsDLLPaths)
+            string[] engineDLLPaths = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath), "engine_*.dll", SearchOption.TopDirectoryOnly);
+            foreach (string path in engineDLLPaths)
             {
                 // A zero handle means the DLL failed to load; that file is skipped quietly.
-                int hFFSEngine = Win32API.LoadLibrary(path);
-                if (hFFSEngine != 0)
+                int hEngine = Win32API.LoadLibrary(path);
+                if (hEngine != 0)
                 {
-                    IntPtr ppfnSupportDVDPlayback = Win32API.GetProcAddress(hFFSEngine, "SupportDVDPlayback");
+                    IntPtr ppfnSupportDVDPlayback = Win32API.GetProcAddress(hEngine, "SupportDVDPlayback");
                     if (ppfnSupportDVDPlayback.ToInt32() != 0)
                     {
                         SupportDVDPlayBack supportDVDPlayBack =
@@ -216,7 +216,7 @@ namespace TordeTor
                     }
                     // The library is loaded only to ask the question, then freed. Only its name is
                     // kept, and the player control is given that name.
-                    Win32API.FreeLibrary(hFFSEngine);
+                    Win32API.FreeLibrary(hEngine);
                 }
 
             }
@@ -229,13 +229,13 @@ namespace TordeTor
         private string[] LoadListOfVideoEngines()
         {
             List<string> engines = new List<string>();
-            string[] ffsDLLPaths = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath), "engine_*.dll", SearchOption.TopDirectoryOnly);
-            foreach (string path in ffsDLLPaths)
+            string[] engineDLLPaths = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath), "engine_*.dll", SearchOption.TopDirectoryOnly);
+            foreach (string path in engineDLLPaths)
             {
-                int hFFSEngine = Win32API.LoadLibrary(path);
-                if (hFFSEngine != 0)
+                int hEngine = Win32API.LoadLibrary(path);
+                if (hEngine != 0)
                 {
-                    IntPtr ppfnSupportFilePlayback = Win32API.GetProcAddress(hFFSEngine, "SupportFilePlayback");
+                    IntPtr ppfnSupportFilePlayback = Win32API.GetProcAddress(hEngine, "SupportFilePlayback");
                     if (ppfnSupportFilePlayback.ToInt32() != 0)
                     {
                         SupportFilePlayBack supportFilePlayBack =
@@ -247,7 +247,7 @@ namespace TordeTor
                             engines.Add(GetEngineNameFromFilename(path));
                         }
                     }
-                    Win32API.FreeLibrary(hFFSEngine);
+                    Win32API.FreeLibrary(hEngine);
                 }
 
             }
@@ -565,11 +565,11 @@ namespace TordeTor
                 // Make sure we are stopped
                 CloseMovie();
 
-                bool bFound = true;
+                bool bSearching = true;
 
                 // Keeps scanning all drives until one with a UDF or CDFS file system is ready, or
                 // the user presses Cancel.
-                while (bFound)
+                while (bSearching)
                 {
                     foreach (DriveInfo di in DriveInfo.GetDrives())
                     {
@@ -595,18 +595,18 @@ namespace TordeTor
                                 // Start playback
                                 colorCodePlayerControl.Play();
 
-                                bFound = false;
+                                bSearching = false;
                                 break;
                             }
                         }
                     }
                     // If not found continue searching
-                    if (bFound)
+                    if (bSearching)
                     {
                         DialogResult res = MessageBox.Show("No DVD found. Please insert DVD and press retry.", "Not found", MessageBoxButtons.RetryCancel);
                         if (res == DialogResult.Cancel)
                         {
-                            bFound = false;
+                            bSearching = false;
                         }
                     }
                 }
@@ -738,7 +738,7 @@ namespace TordeTor
                     string file = null;
                     bool isInputOld = false;
 
-                    //Check if input is the old single-stream 3D AVI that needs to be converted
+                    //Check if input is the old two-stream 3D AVI that needs to be converted
                     if (openMovieFileDialog.FileName.ToUpper().EndsWith(".AVI"))
                     {
                         // Two matching video stream lines in ffmpeg's report mark a two-stream AVI
@@ -988,7 +988,7 @@ namespace TordeTor
 
                 ApplyState();
 
-                // Reset our paramters
+                // Reset our parameters
                 m_settings.Reset();
                 ApplySettings();
 
@@ -1076,7 +1076,7 @@ namespace TordeTor
         {
             if (colorCodePlayerControl.HasMovie)
             {
-                // Update our posittion bar
+                // Update our position bar
                 inTick = true;
                 float pos = colorCodePlayerControl.Position;
                 if (pos > 0.0f)
