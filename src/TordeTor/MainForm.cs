@@ -85,7 +85,7 @@ namespace TordeTor
             VolumeButton.DropDown.Items.Add(new ToolStripControlHost(m_volumeTrackBar));
 
             // Tell our settings manager to use this value as well
-            m_settings.Volume = (float)m_volumeTrackBar.Value / 100.0f;
+            m_settings.Volume = m_volumeTrackBar.Value / 100.0f;
 
             // Set a fixed size for our form
             ClientSize = new Size(960, 699);
@@ -313,17 +313,16 @@ namespace TordeTor
         void volume_ValueChanged(object sender, EventArgs e)
         {
             TrackBar tb = (TrackBar)sender;
-            m_settings.Volume = (float)tb.Value / 100.0f;
+            m_settings.Volume = tb.Value / 100.0f;
         }
 
         private void CustomEncodingTrackBar_ValueChanged(object sender, EventArgs e)
         {
             TrackBar tb = (TrackBar)sender;
-            m_settings.CustomEncodingTrackBarValue = (float)tb.Value / 100.0f;
+            m_settings.CustomEncodingTrackBarValue = tb.Value / 100.0f;
 
             // Show live tooltip during use
-            float shortValue = (float)tb.Value;
-            toolTip.Show(shortValue.ToString() + "%", tb, tb.PointToClient(MousePosition - new Size(0, 20)), 3000);
+            toolTip.Show(tb.Value.ToString() + "%", tb, tb.PointToClient(MousePosition - new Size(0, 20)), 3000);
         }
 
         private void PositionTrackBar_ValueChanged(object sender, EventArgs e)
@@ -333,7 +332,7 @@ namespace TordeTor
             if (!inTick)
             {
                 TrackBar tb = (TrackBar)sender;
-                colorCodePlayerControl.Position = (float)tb.Value / (float)tb.Maximum;
+                colorCodePlayerControl.Position = (float)tb.Value / tb.Maximum;
 
                 // Show live tooltip during use
                 int totalsecs = colorCodePlayerControl.GetMovieLength();
@@ -353,12 +352,10 @@ namespace TordeTor
         void GammaTrackBar_ValueChanged(object sender, EventArgs e)
         {
             TrackBar tb = (TrackBar)sender;
-            m_settings.Gamma = (float)tb.Value / 100.0f;
+            m_settings.Gamma = tb.Value / 100.0f;
 
             // Show live tooltip during use
-            float val = (float)tb.Value;
-            val = val / 100.0f;
-            toolTip.Show(val.ToString(), tb, tb.PointToClient(MousePosition - new Size(0, 20)), 3000);
+            toolTip.Show((tb.Value / 100.0f).ToString(), tb, tb.PointToClient(MousePosition - new Size(0, 20)), 3000);
         }
 
         void DynamicWindowTrackBar_ValueChanged(object sender, EventArgs e)
@@ -1321,7 +1318,7 @@ namespace TordeTor
 
             // The "." after "#0" is unescaped, so it matches any one character, as in "#0:1". Only
             // single-digit stream numbers match.
-            MatchCollection mc = Regex.Matches(output, @"Stream #0." + "[0-9]" + @": Video:");
+            MatchCollection mc = Regex.Matches(output, @"Stream #0.[0-9]: Video:");
 
             return mc;
         }
