@@ -36,7 +36,7 @@ namespace TordeTor
                 m_control = value;
                 if (m_control != null)
                 {
-                   m_control.Border =  Border ? 10 : 0;
+                   m_control.Border = Border ? 10 : 0;
                 }
             }
         }
@@ -76,21 +76,21 @@ namespace TordeTor
                 String _id = ManageControl.MovieId;
                 if (_id != null)
                 {
-                    SettingsList.SettingItem sl = new SettingsList.SettingItem();
-                    sl.m_id = _id;
-                    sl.m_dynamicWindow = DynamicWindow;
-                    sl.m_gamma = Gamma;
-                    sl.m_InputFormat = Input;
-                    sl.m_leftFirst = LeftImageFirst;
-                    sl.m_mute = Mute;
-                    sl.m_outputFormat = Output;
-                    sl.m_customEncodingTrackBarValue = CustomEncodingTrackBarValue;
-                    sl.m_stereoWindow = StereoWindow;
-                    sl.m_volume = Volume;
+                    SettingsList.SettingItem item = new SettingsList.SettingItem();
+                    item.m_id = _id;
+                    item.m_dynamicWindow = DynamicWindow;
+                    item.m_gamma = Gamma;
+                    item.m_InputFormat = Input;
+                    item.m_leftFirst = LeftImageFirst;
+                    item.m_mute = Mute;
+                    item.m_outputFormat = Output;
+                    item.m_customEncodingTrackBarValue = CustomEncodingTrackBarValue;
+                    item.m_stereoWindow = StereoWindow;
+                    item.m_volume = Volume;
                     
                     // Replaces any entry with the same id, so the file holds at most one entry per
                     // movie.
-                    m_sl.SetItem(sl);
+                    m_sl.SetItem(item);
                     XmlSerializer serializer = new XmlSerializer(typeof(SettingsList));
                     TextWriter textWriter = new StreamWriter(appData + "\\MovieSettings.xml");
 
@@ -115,16 +115,16 @@ namespace TordeTor
                 {
                     try
                     {
-                        SettingsList.SettingItem sl = m_sl.GetItem(_id);
-                        DynamicWindow = sl.m_dynamicWindow;
-                        Gamma = sl.m_gamma;
-                        Input = sl.m_InputFormat;
-                        LeftImageFirst = sl.m_leftFirst;
-                        Mute = sl.m_mute;
-                        Output = sl.m_outputFormat;
-                        CustomEncodingTrackBarValue = sl.m_customEncodingTrackBarValue;
-                        StereoWindow = sl.m_stereoWindow;
-                        Volume = sl.m_volume;
+                        SettingsList.SettingItem item = m_sl.GetItem(_id);
+                        DynamicWindow = item.m_dynamicWindow;
+                        Gamma = item.m_gamma;
+                        Input = item.m_InputFormat;
+                        LeftImageFirst = item.m_leftFirst;
+                        Mute = item.m_mute;
+                        Output = item.m_outputFormat;
+                        CustomEncodingTrackBarValue = item.m_customEncodingTrackBarValue;
+                        StereoWindow = item.m_stereoWindow;
+                        Volume = item.m_volume;
 
                     }
                     catch (Exception)
@@ -405,9 +405,8 @@ namespace TordeTor
                     // A null value keeps the current entries; otherwise the list is replaced as a
                     // whole.
                     if (value == null) return;
-                    SettingItem[] items = (SettingItem[])value;
                     m_items.Clear();
-                    foreach (SettingItem item in items)
+                    foreach (SettingItem item in value)
                         m_items.Add(item);
                 }
             }
@@ -450,7 +449,7 @@ namespace TordeTor
                         return item;
                     }
                 }
-                throw (new IndexOutOfRangeException());
+                throw new IndexOutOfRangeException();
             }
             public void SetItem(SettingItem item)
             {
