@@ -15,23 +15,21 @@ namespace TordeTor
 
         public static void GetData()
         {
-            ProcessStartInfo Metadata;
-            Process GetMetadata;
+            ProcessStartInfo startInfo = new ProcessStartInfo();
+            Process process = new Process();
 
-            Metadata = new ProcessStartInfo();
-            GetMetadata = new Process();
-            GetMetadata.EnableRaisingEvents = false;
-            Metadata.FileName = Path.GetDirectoryName(Application.ExecutablePath) + "\\ffmpeg.exe";
-            Metadata.Arguments = "-i " + "\"" + fileName + "\"";
-            Metadata.UseShellExecute = false;
-            Metadata.CreateNoWindow = true;
-            Metadata.RedirectStandardOutput = false;
-            Metadata.RedirectStandardError = true;
-            GetMetadata.StartInfo = Metadata;
-            GetMetadata.Start();
-            string Metadata_in_str = GetMetadata.StandardError.ReadToEnd();
-            GetMetadata.WaitForExit();
-            GetMetadata.Close();
+            process.EnableRaisingEvents = false;
+            startInfo.FileName = Path.GetDirectoryName(Application.ExecutablePath) + "\\ffmpeg.exe";
+            startInfo.Arguments = "-i \"" + fileName + "\"";
+            startInfo.UseShellExecute = false;
+            startInfo.CreateNoWindow = true;
+            startInfo.RedirectStandardOutput = false;
+            startInfo.RedirectStandardError = true;
+            process.StartInfo = startInfo;
+            process.Start();
+            string output = process.StandardError.ReadToEnd();
+            process.WaitForExit();
+            process.Close();
             string[] pattern = { "Stream #0.([0-9]): Video:",	//0
                                  "Stream #0.([0-9]): Audio:",	//1
 				                 "Stream #0.[0-9]: Video: ([A-Za-z0-9]{1,})," , //2
@@ -43,7 +41,7 @@ namespace TordeTor
                                  "Stream #0.[0-9]: Audio: [A-Za-z0-9_]{0,}, [0-9]{0,} Hz, [0-9] channels, [a-zA-Z0-9_]{0,}, ([0-9]{1,}) kb/s" //8
                               };
 							  
-            MatchCollection matches = Regex.Matches(Metadata_in_str, pattern[0]);
+            MatchCollection matches = Regex.Matches(output, pattern[0]);
             numVideoStreams = matches.Count;
 			FileMetaData.Video.Input.nameVideoStream = new string[numVideoStreams];
             int i = 0;
@@ -53,7 +51,7 @@ namespace TordeTor
 				i++;
 			}
 							  
-			matches = Regex.Matches(Metadata_in_str, pattern[2]);
+			matches = Regex.Matches(output, pattern[2]);
             FileMetaData.Video.Input.codec = new string[numVideoStreams];
             i = 0;
 			foreach(Match m in matches)
@@ -63,7 +61,7 @@ namespace TordeTor
 			}
             FileMetaData.Video.Output.codec = numVideoStreams > 0 ? FileMetaData.Video.Input.codec[0] : null;
 
-			matches = Regex.Matches(Metadata_in_str, pattern[3]);
+			matches = Regex.Matches(output, pattern[3]);
             FileMetaData.Video.Input.pixelFormat = new string[numVideoStreams];
             i = 0;
 			foreach(Match m in matches)
@@ -72,7 +70,7 @@ namespace TordeTor
 				i++;
 			}
 
-			matches = Regex.Matches(Metadata_in_str, pattern[4]);
+			matches = Regex.Matches(output, pattern[4]);
             FileMetaData.Video.Input.resolution = new string[numVideoStreams];	
 			i = 0;
 			foreach(Match m in matches)
@@ -82,7 +80,7 @@ namespace TordeTor
 			}
             FileMetaData.Video.Output.resolution = numVideoStreams > 0 ? FileMetaData.Video.Input.resolution[0] : null;
 
-			matches = Regex.Matches(Metadata_in_str, pattern[5]);	
+			matches = Regex.Matches(output, pattern[5]);	
             FileMetaData.Video.Input.frameRate = new string[numVideoStreams];
 			i = 0;
 			foreach(Match m in matches)
@@ -92,7 +90,7 @@ namespace TordeTor
 			}
             FileMetaData.Video.Output.frameRate = numVideoStreams > 0 ? FileMetaData.Video.Input.frameRate[0] : null;
                        
-            matches = Regex.Matches(Metadata_in_str, pattern[1]);
+            matches = Regex.Matches(output, pattern[1]);
             numAudioStreams = matches.Count;
 			FileMetaData.Audio.Input.nameAudioStream = new string[numAudioStreams];
 			i = 0;
@@ -104,7 +102,7 @@ namespace TordeTor
 
             FileMetaData.Audio.Input.sampleRate = new string[numAudioStreams];
 			i = 0;
-			matches = Regex.Matches(Metadata_in_str, pattern[6]);
+			matches = Regex.Matches(output, pattern[6]);
 			foreach(Match m in matches)
             {
                 FileMetaData.Audio.Input.sampleRate[i] = m.Groups[1].ToString();
@@ -114,7 +112,7 @@ namespace TordeTor
 
             FileMetaData.Audio.Input.numAudioChannels = new string[numAudioStreams];
 			i = 0;
-			matches = Regex.Matches(Metadata_in_str, pattern[7]);
+			matches = Regex.Matches(output, pattern[7]);
             foreach(Match m in matches)
             {
                 FileMetaData.Audio.Input.numAudioChannels[i] = m.Groups[1].ToString();
@@ -123,7 +121,7 @@ namespace TordeTor
 			FileMetaData.Audio.Output.numAudioChannels = numAudioStreams > 0 ? FileMetaData.Audio.Input.numAudioChannels[0] : null;
 
 			FileMetaData.Audio.Input.bitRate = new string[numAudioStreams];
-			matches = Regex.Matches(Metadata_in_str, pattern[8]);
+			matches = Regex.Matches(output, pattern[8]);
 			i = 0;
 			foreach(Match m in matches)
             {
@@ -131,7 +129,7 @@ namespace TordeTor
 				i++;
 			}
             FileMetaData.Audio.Output.bitRate = numAudioStreams > 0 ? FileMetaData.Audio.Input.bitRate[0] : null;
-        } // End Function GetData        
+        }
         
         internal class Video
         {
